@@ -59,6 +59,7 @@ public class GameStatus
     {
 
         adjusting, //状态正在调整中，游戏中不应该出现该状态
+        initialization, //one second before the logo
         title,  //标题画面
         authorinfo,  //作者信息画面 
         logo,  //公司logo和制作人员名单
@@ -88,10 +89,10 @@ public class GameStatus
     }
 
     /// <summary>
-    /// The starting phase adjusting matches none of GameOverUI's cases, so its screen stays hidden,
+    /// The starting phase initialization matches none of GameOverUI's cases, so its screen stays hidden,
     /// and HelpMenu treats it as exploration.
     /// </summary>
-    public static sceneState currentSceneState = sceneState.adjusting;
+    public static sceneState currentSceneState = sceneState.initialization;
 
     //variables for directions -> the way player is facing
     public enum faceDirection
