@@ -27,12 +27,12 @@ public class Play : IDisposable
 		host.wait (1.1f);
 	}
 
-	// Turns pages with Space until the story is over and the game is in the given state.
+	// Turns pages with a tap (a click on Windows) until the story is over and the game is in the given state.
 	public void finishStory (GameStatus.sceneState next = GameStatus.sceneState.walk)
 	{
 		Assert.True (host.until (() => {
 			if (state == GameStatus.sceneState.showstory && Time.frameCount % 30 == 0)
-				host.press (KeyCode.Space);
+				host.tap (0.5f, 0.5f);
 			return state == next;
 		}, 60));
 	}
@@ -41,7 +41,7 @@ public class Play : IDisposable
 	public void toWalk ()
 	{
 		toTitle ();
-		host.press (KeyCode.Return);
+		host.tap (0.38f, 0.2f);
 		finishStory ();
 		host.wait (0.5f);
 	}

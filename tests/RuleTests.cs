@@ -95,6 +95,22 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void onTouchASwipeTurnsAndATapSteps ()
+	{
+		using (Play p = new Play (false)) {
+			p.toWalk ();
+			p.host.swipe (0.3f, 0.5f, 0.7f, 0.5f);
+			p.host.wait (1.5f);
+			Assert.Equal (GameStatus.faceDirection.west, GameStatus.currentFaceDirection);
+			p.host.swipe (0.7f, 0.5f, 0.3f, 0.5f);
+			p.host.wait (1.5f);
+			p.host.tap (0.5f, 0.3f);
+			p.host.wait (1.5f);
+			Assert.Equal (new[] { 6, 3 }, new[] { GameStatus.currentCoordinateRow, GameStatus.currentCoordinateCol });
+		}
+	}
+
+	[Fact]
 	public void aCellStoryIsToldOnce ()
 	{
 		using (Play p = new Play ()) {

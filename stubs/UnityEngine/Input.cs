@@ -91,13 +91,11 @@ namespace UnityEngine
 	{
 		public static int width = 1280;
 		public static int height = 720;
-		public static bool fullScreen;
 
 		public static void SetResolution (int width, int height, bool fullscreen)
 		{
 			Screen.width = width;
 			Screen.height = height;
-			fullScreen = fullscreen;
 		}
 	}
 }

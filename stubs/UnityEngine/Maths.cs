@@ -48,29 +48,9 @@ namespace UnityEngine
 			return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		}
 
-		public static Vector3 operator - (Vector3 a, Vector3 b)
-		{
-			return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
-		}
-
 		public static Vector3 operator * (Vector3 a, float d)
 		{
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
-		}
-
-		public static Vector3 operator * (float d, Vector3 a)
-		{
-			return a * d;
-		}
-
-		public static Vector3 operator / (Vector3 a, float d)
-		{
-			return new Vector3 (a.x / d, a.y / d, a.z / d);
-		}
-
-		public static implicit operator Vector3 (Vector2 v)
-		{
-			return new Vector3 (v.x, v.y, 0);
 		}
 
 		public override string ToString ()
@@ -191,12 +171,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random ();
-
-		public static void InitState (int seed)
-		{
-			generator = new System.Random (seed);
-		}
+		static readonly System.Random generator = new System.Random ();
 
 		// The largest value is left out.
 		public static int Range (int min, int max)

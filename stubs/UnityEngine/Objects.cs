@@ -17,11 +17,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 	}
 
@@ -60,11 +56,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public IEnumerable<Component> GetComponents ()
-		{
-			return components;
-		}
 	}
 
 	public class Transform : Component
@@ -92,12 +83,12 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public int cullingMask = -1;
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public float volume = 1f;
 		public bool isPlaying;
