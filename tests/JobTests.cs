@@ -153,6 +153,11 @@ public class JobTests
 			Assert.Equal (S.fight, Play.state);
 			Assert.Equal (1, GameStatus.currentFightStageId);
 			int hp = GameStatus.enemyHP;
+			p.host.press (GameStatus.enemyChoice == 3 ? KeyCode.Q : GameStatus.enemyChoice == 1 ? KeyCode.W : KeyCode.E);
+			p.host.wait (0.5f);
+			Assert.Equal (hp - 1, GameStatus.enemyHP);
+			Assert.Contains (p.host.objects, o => o.name.StartsWith ("FightRoundMy") && p.host.visible (o.name));
+			Assert.Contains (p.host.objects, o => o.name.StartsWith ("FightRoundEnemy") && p.host.visible (o.name));
 			p.fight (true);
 			Assert.Equal (S.walk, Play.state);
 			Assert.True (hp > 1);
