@@ -281,8 +281,9 @@ public class ScriptAction
 	public static void changeBGM(int id)
 	{
 		// Asking for the track that is already current does nothing, so repeated calls don't
-		// restart it. The chosen track of 1 to 7 is flagged to play, and every other track is
-		// flagged to stop even if it isn't playing. An id outside 1 to 7 flags all seven to stop.
+		// restart it. The chosen track of 1 to 7 is flagged to play, clearing a stop still pending
+		// for it, and every other track is flagged to stop even if it isn't playing. An id outside
+		// 1 to 7 flags all seven to stop.
 		if (id != GameStatus.currentBGMId)
 		{
 			GameStatus.currentBGMId = id;
@@ -291,6 +292,7 @@ public class ScriptAction
 				if (a == id)
 				{
 					GameStatus.musicPlay[a - 1] = true;
+					GameStatus.musicStop[a - 1] = false;
 				}
 				else
 				{
@@ -328,8 +330,8 @@ public class ScriptAction
 
 	/// <summary>
 	/// Restores the starting values: all 15 enemies present, HP 3, MP 18 and the cell flags of
-	/// scenes 1 to 4. It raises reset flags for the airwall, signal, boss mask and story pictures
-	/// and leaves the scene and position unchanged.
+	/// scenes 1 to 4. It raises reset flags for the airwall, signal, boss mask and story pictures,
+	/// ends a round result still on show and leaves the scene and position unchanged.
 	/// </summary>
 	public static void resetGame()
 	{
@@ -358,6 +360,7 @@ public class ScriptAction
 		GameStatus.isOnPauseMenu = false;
 		GameStatus.finalBossMaskResetStart = true;
 		GameStatus.storyPicResetStart = true;
+		GameStatus.showRoundResultLocked = false;
 	}
 
 	public static void saveGame()

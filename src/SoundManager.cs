@@ -1,8 +1,8 @@
 /*
  * Carries out the music and sound requests left in GameStatus flag arrays each frame, for seven
  * music tracks and five sounds, and clears each flag once handled. A stopped track fades out over
- * one second instead of cutting off. Every frame, each track's final volume is its own volume
- * times globalVolume.
+ * one second instead of cutting off; playing it again ends its fade. Every frame, each track's
+ * final volume is its own volume times globalVolume.
  */
 using UnityEngine;
 
@@ -82,6 +82,7 @@ public class SoundManager : MonoBehaviour
 				{
 					GameStatus.musicVolume[i - 1] = 1f;
 					musicList[i - 1].GetComponent<AudioSource>().Play();
+					musicFadeOut[i - 1] = false;
 					GameStatus.musicPlay[i - 1] = false;
 				}
 				if (GameStatus.musicStop[i - 1])

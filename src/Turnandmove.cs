@@ -281,6 +281,7 @@ public class Turnandmove : MonoBehaviour
                 else if (Input.GetKeyUp(KeyCode.R))
                 {
                     ScriptAction.resetGame();
+                    isInCDStoryToWalk = false;
                     ScriptAction.playStory(1);
                 }
             }
@@ -1453,6 +1454,7 @@ public class Turnandmove : MonoBehaviour
         else if (y / Screen.height > 0.255 && y / Screen.height < 0.378 && x / Screen.width > 0.259 && x / Screen.width < 0.736)
         {
             ScriptAction.resetGame();
+            isInCDStoryToWalk = false;
             ScriptAction.playStory(1);
         }
         //quit the pause menu

@@ -83,6 +83,8 @@ public class JobTests
 	{
 		using (Play p = new Play ()) {
 			p.toTitle ();
+			// Within the second in which the title's music fades the other tracks out.
+			p.host.wait (0.2f);
 			p.host.press (KeyCode.Return);
 			p.host.wait (3.5f);
 			Assert.True (p.host.visible ("StoryManager.storyPicList1"));
@@ -232,17 +234,30 @@ public class JobTests
 		}
 	}
 
+	// Restarts by key, then by the menu's button, each within the second after story 2's last page.
 	[Fact]
 	public void pauseMenuRestartsAndQuits ()
 	{
 		using (Play p = new Play ()) {
-			p.toWalk ();
-			p.host.press (KeyCode.Escape);
-			Assert.True (GameStatus.isOnPauseMenu);
-			p.host.press (KeyCode.R);
-			Assert.False (GameStatus.isOnPauseMenu);
-			Assert.Equal (S.showstory, Play.state);
-			Assert.Equal (1, GameStatus.currentStoryId);
+			p.toTitle ();
+			p.host.press (KeyCode.Return);
+			foreach (bool byKey in new[] { true, false }) {
+				Assert.True (p.host.until (() => {
+					if (Time.frameCount % 30 == 0)
+						p.host.press (KeyCode.Return);
+					return GameStatus.storyEnd && GameStatus.currentStoryId == 2;
+				}, 60));
+				p.host.press (KeyCode.Escape);
+				Assert.True (GameStatus.isOnPauseMenu);
+				if (byKey)
+					p.host.press (KeyCode.R);
+				else
+					p.host.click (0.5f, 0.3f);
+				Assert.False (GameStatus.isOnPauseMenu);
+				p.host.wait (1.5f);
+				Assert.Equal (S.showstory, Play.state);
+				Assert.Equal (1, GameStatus.currentStoryId);
+			}
 			p.host.click (0.95f, 0.9f);
 			Assert.True (GameStatus.isOnPauseMenu);
 			p.host.press (KeyCode.Q);

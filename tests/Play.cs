@@ -23,8 +23,6 @@ public class Play : IDisposable
 	public void toTitle ()
 	{
 		Assert.True (host.until (() => state == GameStatus.sceneState.title, 7));
-		// The title's music fades the other tracks out for a second; a track started before then stops with them.
-		host.wait (1.1f);
 	}
 
 	// Turns pages with a tap (a click on Windows) until the story is over and the game is in the given state.

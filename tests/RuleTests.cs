@@ -136,6 +136,24 @@ public class RuleTests
 		}
 	}
 
+	// The round's two seconds run out after the restart without bringing the fight back.
+	[Fact]
+	public void aRestartDuringARoundStaysOnStoryOne ()
+	{
+		using (Play p = new Play ()) {
+			p.toWalk ();
+			p.step (KeyCode.W);
+			p.step (KeyCode.W);
+			p.host.press (KeyCode.Q);
+			Assert.Equal (S.fightround, Play.state);
+			p.host.click (0.95f, 0.9f);
+			p.host.press (KeyCode.R);
+			p.host.wait (2.5f);
+			Assert.Equal (S.showstory, Play.state);
+			Assert.Equal (1, GameStatus.currentStoryId);
+		}
+	}
+
 	// Plays to the end, always answering the enemy's choice with the one that beats it.
 	[Fact]
 	public void aNewGameWalksThroughEveryFightToTheLastStory ()
@@ -143,13 +161,17 @@ public class RuleTests
 		using (Play p = new Play ()) {
 			p.toWalk ();
 			string[] route = { "WWWWAWW", "WWWWDWW", "WWWWWW", "WWDWWWWAW" };
+			int endingMusic = 0;
 			for (int scene = 1; scene <= 4; scene++) {
 				Assert.Equal (scene, GameStatus.currentSceneId);
 				foreach (char move in route [scene - 1]) {
 					p.step (move == 'W' ? KeyCode.W : move == 'A' ? KeyCode.A : KeyCode.D);
 					while (Play.state != S.walk && !Application.hasQuit) {
-						if (Play.state == S.showstory)
+						if (Play.state == S.showstory) {
+							if (GameStatus.currentStoryId == 40)
+								endingMusic = p.host.musicPlaying ();
 							p.host.press (KeyCode.Space);
+						}
 						else if (Play.state == S.fight)
 							p.fight (true);
 						p.host.wait (0.5f);
@@ -158,6 +180,8 @@ public class RuleTests
 			}
 			Assert.True (Application.hasQuit);
 			Assert.Equal (40, GameStatus.currentStoryId);
+			// The win's track and the last story's track are asked for in the same frame.
+			Assert.Equal (7, endingMusic);
 			foreach (int removed in new[] { 1, 2, 4, 5, 6, 8, 9, 10, 12, 13, 14 })
 				Assert.False (GameStatus.enemyExist [removed - 1]);
 		}

@@ -1,6 +1,7 @@
 // The program that starts the game here, in place of Unity and its scene (not Unity's code). It sets
 // the game up through Host, plays a plain text script of input from the file named on the command
-// line, and prints a line whenever something a player would see changes. It holds no game logic.
+// line, and prints a line whenever something a player would see changes: the state, an object or a
+// drawn label that appears (+name) or goes (-name), a URL opened, the quit. It holds no game logic.
 //
 // Script lines (a '#' starts a comment; points are fractions of the screen from its bottom left):
 //   os windows | os touch        the system to report (before the first action)
@@ -110,6 +111,7 @@ public static class Program
 			GameStatus.currentStoryId, GameStatus.currentStoryPage, host.musicPlaying (),
 			GameStatus.isOnPauseMenu ? " paused" : "", GameStatus.isOnHelpMenu ? " help" : "");
 		HashSet<string> visible = new HashSet<string> (host.objects.Where (o => host.visible (o.name)).Select (o => o.name));
+		visible.UnionWith (GUI.labels);
 		List<string> changes = visible.Except (lastVisible).Select (n => "+" + n)
 			.Concat (lastVisible.Except (visible).Select (n => "-" + n)).ToList ();
 		for (; lastURLs < Application.openedURLs.Count; lastURLs++)
