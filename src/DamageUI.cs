@@ -55,7 +55,7 @@ public class DamageUI : MonoBehaviour
 					if (inReadMindTransing) {
 						CD2 -= Time.deltaTime;
 						if (CD2 > t + 2.5f) {
-							gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, (GameStatus.playerHPMAX - GameStatus.playerHP) * 1f / GameStatus.playerHPMAX * (CD2 - t - 3f) * 2);
+							gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, (GameStatus.playerHPMAX - GameStatus.playerHP) * 1f / GameStatus.playerHPMAX * (CD2 - t - 2.5f) * 2);
 						} else if (CD2 > 0.5f) {
 							
 						} else if (CD2 > 0) {

@@ -71,7 +71,10 @@ public class EnemyManager : MonoBehaviour
 					
 					ScriptAction.doScriptAction (MapBank.myMap.stageList [GameStatus.deleteEnemyBodyFlag - 1].afterEventFunctionId,
 					                            MapBank.myMap.stageList [GameStatus.deleteEnemyBodyFlag - 1].afterEventCoef);
-					GameStatus.deleteEnemyBodyFlag = 0;
+					// A fading enemy keeps the flag until its fade ends.
+					if (isdeleting == false) {
+						GameStatus.deleteEnemyBodyFlag = 0;
+					}
 				}
 			}
 		} else {

@@ -43,11 +43,12 @@ public class MaskManager : MonoBehaviour
             else isDropping = false;
         }
         // The reset is checked after the drop step, so it overrides any drop position written in
-        // the same frame.
+        // the same frame, and it ends a drop still running.
         if (GameStatus.finalBossMaskResetStart == true)
         {
             maskList[0].transform.localPosition = new Vector3(-0.23f, 0.7f, -0.5f);
             maskList[1].transform.localPosition = new Vector3(0.23f, 0.7f, -0.5f);
+            isDropping = false;
             GameStatus.finalBossMaskResetStart = false;
         }
     }

@@ -145,11 +145,15 @@ public class JobTests
 		}
 	}
 
-	[Fact]
-	public void wonFightRemovesTheEnemyAndSaves ()
+	[Theory]
+	[InlineData (false)]
+	[InlineData (true)]
+	public void wonFightRemovesTheEnemyAndSaves (bool withAfterEvent)
 	{
 		using (Play p = new Play ()) {
 			p.toWalk ();
+			if (withAfterEvent)
+				MapBank.myMap.stageList [0].afterEventFunctionId = 8;
 			p.step (KeyCode.W);
 			p.step (KeyCode.W);
 			Assert.Equal (S.fight, Play.state);
@@ -166,6 +170,8 @@ public class JobTests
 			p.host.wait (2);
 			Assert.False (GameStatus.enemyExist [0]);
 			Assert.Equal (0, PlayerPrefs.GetInt ("_enemyExist") & 1);
+			Assert.Equal (0f, p.host.get<EnemyManager> ().enemyList [0].GetComponent<SpriteRenderer> ().color.a);
+			Assert.Equal (withAfterEvent ? 13 : 1, p.host.find ("AirwallManager.airwallList9").layer);
 		}
 	}
 
@@ -330,6 +336,12 @@ public class JobTests
 			p.host.idle ();
 			Assert.Equal (1, p.host.find ("AirwallManager.airwallList9").layer);
 			Assert.Equal (Quaternion.identity, p.host.find ("SignalManager").transform.rotation);
+			Assert.Equal (mask, p.host.find ("MaskManager.maskList1").transform.localPosition);
+			ScriptAction.doScriptAction (10, 0);
+			p.host.wait (0.5f);
+			p.host.press (KeyCode.Escape);
+			p.host.press (KeyCode.R);
+			p.host.wait (2);
 			Assert.Equal (mask, p.host.find ("MaskManager.maskList1").transform.localPosition);
 		}
 	}
