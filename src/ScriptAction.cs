@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Turns numbered script events into changes on the shared GameStatus flags and MapBank data, which
 /// other components poll each frame to switch scenes, show stories, fade music, play sounds and
@@ -365,37 +367,37 @@ public class ScriptAction
 
 	public static void saveGame()
 	{
-		UnityEngine.PlayerPrefs.SetInt("_currentVersion", GameStatus.currentBundleVersion);
+		PlayerPrefs.SetInt("_currentVersion", GameStatus.currentBundleVersion);
 		// States other than walk, showstory and fight write nothing here, so an earlier _gamestate
 		// value stays.
 		switch (GameStatus.currentSceneState)
 		{
 		case GameStatus.sceneState.walk:
-			UnityEngine.PlayerPrefs.SetInt("_gamestate", 1);
+			PlayerPrefs.SetInt("_gamestate", 1);
 			break;
 		case GameStatus.sceneState.showstory:
-			UnityEngine.PlayerPrefs.SetInt("_gamestate", 1);
+			PlayerPrefs.SetInt("_gamestate", 1);
 			break;
 		case GameStatus.sceneState.fight:
-			UnityEngine.PlayerPrefs.SetInt("_gamestate", 2);
+			PlayerPrefs.SetInt("_gamestate", 2);
 			break;
 		}
-		UnityEngine.PlayerPrefs.SetInt("_sceneId", GameStatus.currentSceneId);
-		UnityEngine.PlayerPrefs.SetInt("_row", GameStatus.currentCoordinateRow);
-		UnityEngine.PlayerPrefs.SetInt("_col", GameStatus.currentCoordinateCol);
+		PlayerPrefs.SetInt("_sceneId", GameStatus.currentSceneId);
+		PlayerPrefs.SetInt("_row", GameStatus.currentCoordinateRow);
+		PlayerPrefs.SetInt("_col", GameStatus.currentCoordinateCol);
 		switch (GameStatus.currentFaceDirection)
 		{
 		case GameStatus.faceDirection.east:
-			UnityEngine.PlayerPrefs.SetInt("_direction", 0);
+			PlayerPrefs.SetInt("_direction", 0);
 			break;
 		case GameStatus.faceDirection.south:
-			UnityEngine.PlayerPrefs.SetInt("_direction", 1);
+			PlayerPrefs.SetInt("_direction", 1);
 			break;
 		case GameStatus.faceDirection.west:
-			UnityEngine.PlayerPrefs.SetInt("_direction", 2);
+			PlayerPrefs.SetInt("_direction", 2);
 			break;
 		case GameStatus.faceDirection.north:
-			UnityEngine.PlayerPrefs.SetInt("_direction", 3);
+			PlayerPrefs.SetInt("_direction", 3);
 			break;
 		}
 		int a;
@@ -409,41 +411,41 @@ public class ScriptAction
 				value |= 1 << a - 1;
 			}
 		}
-		UnityEngine.PlayerPrefs.SetInt("_enemyExist", value);
-		UnityEngine.PlayerPrefs.SetInt("_currentFightStageId", GameStatus.currentFightStageId);
-		UnityEngine.PlayerPrefs.SetInt("_enemyHP", GameStatus.enemyHP);
-		UnityEngine.PlayerPrefs.SetInt("_playerHP", GameStatus.playerHP);
-		UnityEngine.PlayerPrefs.SetInt("_playerMP", GameStatus.playerMP);
+		PlayerPrefs.SetInt("_enemyExist", value);
+		PlayerPrefs.SetInt("_currentFightStageId", GameStatus.currentFightStageId);
+		PlayerPrefs.SetInt("_enemyHP", GameStatus.enemyHP);
+		PlayerPrefs.SetInt("_playerHP", GameStatus.playerHP);
+		PlayerPrefs.SetInt("_playerMP", GameStatus.playerMP);
 		if (GameStatus.haveWatchedAD)
 		{
-			UnityEngine.PlayerPrefs.SetInt("_haveWatchedAD", 1);
+			PlayerPrefs.SetInt("_haveWatchedAD", 1);
 		}
 		else
 		{
-			UnityEngine.PlayerPrefs.SetInt("_haveWatchedAD", 0);
+			PlayerPrefs.SetInt("_haveWatchedAD", 0);
 		}
 		if (GameStatus.airwallHasHidden)
 		{
-			UnityEngine.PlayerPrefs.SetInt("_airwallHasHidden", 1);
+			PlayerPrefs.SetInt("_airwallHasHidden", 1);
 		}
 		else
 		{
-			UnityEngine.PlayerPrefs.SetInt("_airwallHasHidden", 0);
+			PlayerPrefs.SetInt("_airwallHasHidden", 0);
 		}
 		if (GameStatus.signalHasFallen)
 		{
-			UnityEngine.PlayerPrefs.SetInt("_signalHasFallen", 1);
+			PlayerPrefs.SetInt("_signalHasFallen", 1);
 		}
 		else
 		{
-			UnityEngine.PlayerPrefs.SetInt("_signalHasFallen", 0);
+			PlayerPrefs.SetInt("_signalHasFallen", 0);
 		}
 	}
 
 	public static void loadGame()
 	{
 		// With no saved version, or one of 0 or less, a new game starts in scene 1 with story 1.
-		if (UnityEngine.PlayerPrefs.GetInt("_currentVersion") <= 0 || !UnityEngine.PlayerPrefs.HasKey("_currentVersion"))
+		if (PlayerPrefs.GetInt("_currentVersion") <= 0 || !PlayerPrefs.HasKey("_currentVersion"))
 		{
 			GameStatus.gameAtBeginning = true;
 			GameStatus.currentSceneId = 1;
@@ -451,7 +453,7 @@ public class ScriptAction
 			return;
 		}
 		// A save whose version is 2 or lower and whose scene is 0 or 1 also restarts from story 1.
-		if (UnityEngine.PlayerPrefs.GetInt("_currentVersion") <= 2 && UnityEngine.PlayerPrefs.GetInt("_sceneId") <= 1)
+		if (PlayerPrefs.GetInt("_currentVersion") <= 2 && PlayerPrefs.GetInt("_sceneId") <= 1)
 		{
 			GameStatus.gameAtBeginning = true;
 			GameStatus.currentSceneId = 1;
@@ -461,34 +463,34 @@ public class ScriptAction
 		// Cleared on every load, so playStory's cell check fails at that cell of scene 1. Cell
 		// [5,3] is cleared only when enemy 1 is gone.
 		MapBank.myMap.sceneList[1].cellFunctionExist[7, 3] = false;
-		GameStatus.currentSceneId = UnityEngine.PlayerPrefs.GetInt("_sceneId");
-		GameStatus.currentCoordinateRow = UnityEngine.PlayerPrefs.GetInt("_row");
-		GameStatus.currentCoordinateCol = UnityEngine.PlayerPrefs.GetInt("_col");
+		GameStatus.currentSceneId = PlayerPrefs.GetInt("_sceneId");
+		GameStatus.currentCoordinateRow = PlayerPrefs.GetInt("_row");
+		GameStatus.currentCoordinateCol = PlayerPrefs.GetInt("_col");
 		// Maps the stored direction to a facing and camera yaw: east 90°, south 180°, west 270°,
 		// north 0°. Any other value keeps the current facing.
-		switch (UnityEngine.PlayerPrefs.GetInt("_direction"))
+		switch (PlayerPrefs.GetInt("_direction"))
 		{
 		case 0:
 			GameStatus.currentFaceDirection = GameStatus.faceDirection.east;
-			GameStatus.currentCameraRotation = UnityEngine.Quaternion.Euler(0f, 90f, 0f);
+			GameStatus.currentCameraRotation = Quaternion.Euler(0f, 90f, 0f);
 			break;
 		case 1:
 			GameStatus.currentFaceDirection = GameStatus.faceDirection.south;
-			GameStatus.currentCameraRotation = UnityEngine.Quaternion.Euler(0f, 180f, 0f);
+			GameStatus.currentCameraRotation = Quaternion.Euler(0f, 180f, 0f);
 			break;
 		case 2:
 			GameStatus.currentFaceDirection = GameStatus.faceDirection.west;
-			GameStatus.currentCameraRotation = UnityEngine.Quaternion.Euler(0f, 270f, 0f);
+			GameStatus.currentCameraRotation = Quaternion.Euler(0f, 270f, 0f);
 			break;
 		case 3:
 			GameStatus.currentFaceDirection = GameStatus.faceDirection.north;
-			GameStatus.currentCameraRotation = UnityEngine.Quaternion.Euler(0f, 0f, 0f);
+			GameStatus.currentCameraRotation = Quaternion.Euler(0f, 0f, 0f);
 			break;
 		}
 		int a;
 		// Reverses saveGame's bit packing: a stored 5 marks enemies 1 and 3 present and all others
 		// absent.
-		int num = UnityEngine.PlayerPrefs.GetInt("_enemyExist");
+		int num = PlayerPrefs.GetInt("_enemyExist");
 		for (a = 1; a <= 15; a++)
 		{
 			if ((num & (1 << a - 1)) == 0)
@@ -504,15 +506,15 @@ public class ScriptAction
 		{
 			MapBank.myMap.sceneList[1].cellFunctionExist[5, 3] = false;
 		}
-		GameStatus.currentFightStageId = UnityEngine.PlayerPrefs.GetInt("_currentFightStageId");
-		GameStatus.enemyHP = UnityEngine.PlayerPrefs.GetInt("_enemyHP");
-		GameStatus.playerHP = UnityEngine.PlayerPrefs.GetInt("_playerHP");
-		GameStatus.playerMP = UnityEngine.PlayerPrefs.GetInt("_playerMP");
-		if (1 == UnityEngine.PlayerPrefs.GetInt("_haveWatchedAD"))
+		GameStatus.currentFightStageId = PlayerPrefs.GetInt("_currentFightStageId");
+		GameStatus.enemyHP = PlayerPrefs.GetInt("_enemyHP");
+		GameStatus.playerHP = PlayerPrefs.GetInt("_playerHP");
+		GameStatus.playerMP = PlayerPrefs.GetInt("_playerMP");
+		if (1 == PlayerPrefs.GetInt("_haveWatchedAD"))
 		{
 			GameStatus.haveWatchedAD = true;
 		}
-		else if (UnityEngine.SystemInfo.operatingSystemFamily == UnityEngine.OperatingSystemFamily.Windows)
+		else if (SystemInfo.operatingSystemFamily == OperatingSystemFamily.Windows)
 		{
 			GameStatus.haveWatchedAD = true;
 		}
@@ -520,7 +522,7 @@ public class ScriptAction
 		{
 			GameStatus.haveWatchedAD = true;
 		}
-		if (1 == UnityEngine.PlayerPrefs.GetInt("_airwallHasHidden"))
+		if (1 == PlayerPrefs.GetInt("_airwallHasHidden"))
 		{
 			GameStatus.airwallHasHidden = true;
 			GameStatus.airwallHideStart = true;
@@ -529,7 +531,7 @@ public class ScriptAction
 		{
 			GameStatus.airwallHasHidden = false;
 		}
-		if (1 == UnityEngine.PlayerPrefs.GetInt("_signalHasFallen"))
+		if (1 == PlayerPrefs.GetInt("_signalHasFallen"))
 		{
 			GameStatus.signalHasFallen = true;
 			GameStatus.signalFallStart = true;
@@ -540,7 +542,7 @@ public class ScriptAction
 		}
 		// A stored 1 resumes walking with the scene's music, and a stored 2 resumes in preprefight
 		// with track 1. Any other value leaves the state as it was.
-		if (1 == UnityEngine.PlayerPrefs.GetInt("_gamestate"))
+		if (1 == PlayerPrefs.GetInt("_gamestate"))
 		{
 			GameStatus.currentSceneState = GameStatus.sceneState.walk;
 			switch (GameStatus.currentSceneId)
@@ -574,7 +576,7 @@ public class ScriptAction
 				break;
 			}
 		}
-		else if (2 == UnityEngine.PlayerPrefs.GetInt("_gamestate"))
+		else if (2 == PlayerPrefs.GetInt("_gamestate"))
 		{
 			// Stage 2's fight always resumes at row 3, column 2, facing west, whatever position
 			// was stored.
@@ -583,7 +585,7 @@ public class ScriptAction
 				GameStatus.currentCoordinateRow = 3;
 				GameStatus.currentCoordinateCol = 2;
 				GameStatus.currentFaceDirection = GameStatus.faceDirection.west;
-				GameStatus.currentCameraRotation = UnityEngine.Quaternion.Euler(0f, 270f, 0f);
+				GameStatus.currentCameraRotation = Quaternion.Euler(0f, 270f, 0f);
 			}
 			GameStatus.currentSceneState = GameStatus.sceneState.preprefight;
 			changeBGM(1);
