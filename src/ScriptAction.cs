@@ -193,12 +193,10 @@ public class ScriptAction
 	{
 		GameStatus.currentSceneState = GameStatus.sceneState.fightround;
 		GameStatus.showRoundResultLocked = true;
-		int a = GameStatus.enemyChoice;
-		switch (a)
+		switch (GameStatus.enemyChoice)
 		{
 		case 1:
-			a = GameStatus.playerChoice;
-			switch (a)
+			switch (GameStatus.playerChoice)
 			{
 			case 1:
 				calcHP(0);
@@ -212,8 +210,7 @@ public class ScriptAction
 			}
 			break;
 		case 2:
-			a = GameStatus.playerChoice;
-			switch (a)
+			switch (GameStatus.playerChoice)
 			{
 			case 1:
 				calcHP(-1);
@@ -227,8 +224,7 @@ public class ScriptAction
 			}
 			break;
 		case 3:
-			a = GameStatus.playerChoice;
-			switch (a)
+			switch (GameStatus.playerChoice)
 			{
 			case 1:
 				calcHP(1);
@@ -400,18 +396,17 @@ public class ScriptAction
 			PlayerPrefs.SetInt("_direction", 3);
 			break;
 		}
-		int a;
-		int value = 0;
+		int enemyExistBits = 0;
 		// Packs enemy presence into bits, with enemy a in bit a-1: if enemies 1 and 3 are present,
-		// value is 1 | 4 = 5.
-		for (a = 1; a <= 15; a++)
+		// enemyExistBits is 1 | 4 = 5.
+		for (int a = 1; a <= 15; a++)
 		{
 			if (GameStatus.enemyExist[a - 1])
 			{
-				value |= 1 << a - 1;
+				enemyExistBits |= 1 << a - 1;
 			}
 		}
-		PlayerPrefs.SetInt("_enemyExist", value);
+		PlayerPrefs.SetInt("_enemyExist", enemyExistBits);
 		PlayerPrefs.SetInt("_currentFightStageId", GameStatus.currentFightStageId);
 		PlayerPrefs.SetInt("_enemyHP", GameStatus.enemyHP);
 		PlayerPrefs.SetInt("_playerHP", GameStatus.playerHP);
@@ -487,13 +482,12 @@ public class ScriptAction
 			GameStatus.currentCameraRotation = Quaternion.Euler(0f, 0f, 0f);
 			break;
 		}
-		int a;
 		// Reverses saveGame's bit packing: a stored 5 marks enemies 1 and 3 present and all others
 		// absent.
-		int num = PlayerPrefs.GetInt("_enemyExist");
-		for (a = 1; a <= 15; a++)
+		int enemyExistBits = PlayerPrefs.GetInt("_enemyExist");
+		for (int a = 1; a <= 15; a++)
 		{
-			if ((num & (1 << a - 1)) == 0)
+			if ((enemyExistBits & (1 << a - 1)) == 0)
 			{
 				GameStatus.enemyExist[a - 1] = false;
 			}
