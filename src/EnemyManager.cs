@@ -33,7 +33,7 @@ public class EnemyManager : MonoBehaviour
 	void  Start ()
 	{
 		// Every enemy starts marked present; enemyExist is indexed like enemyList.
-		for (int i = 1; i <= 15; i++) {
+		for (int i = 1; i <= RPSConst.enemyNum; i++) {
 			GameStatus.enemyExist [i - 1] = true;
 		}
 	}
@@ -42,7 +42,7 @@ public class EnemyManager : MonoBehaviour
 	void  Update ()
 	{
 		if (GameStatus.isLoadingEnemySprite) {
-			for (int i = 1; i <= 15; i++) {
+			for (int i = 1; i <= RPSConst.enemyNum; i++) {
 				if (GameStatus.enemyExist [i - 1] == false) {
 					enemyList [i - 1].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 				}
@@ -119,7 +119,7 @@ public class EnemyManager : MonoBehaviour
 				// timeline of waitSeconds t plus three seconds.
 				t = MapBank.myMap.stageList [GameStatus.currentFightStageId - 1].waitSeconds;
 				CD2 = t + 3f;
-				for (int i = 1; i <= 15; i++) {
+				for (int i = 1; i <= RPSConst.enemyNum; i++) {
 					if (GameStatus.enemyExist [i - 1] == true && i != GameStatus.currentFightStageId) {
 						enemyList [i - 1].GetComponent<SpriteRenderer> ().color = new Color (0, 0, 0, 0);
 					}
@@ -131,13 +131,13 @@ public class EnemyManager : MonoBehaviour
 			if (transingStatus.sceneJumpBlacking == ts1) {
 				CD2 -= Time.deltaTime;
 				if (CD2 >= 1) {
-					for (int i = 1; i <= 15; i++) {
+					for (int i = 1; i <= RPSConst.enemyNum; i++) {
 						if (GameStatus.enemyExist [i - 1] == true) {
 							enemyList [i - 1].GetComponent<SpriteRenderer> ().color = new Color (CD2 - 1, CD2 - 1, CD2 - 1);
 						}
 					}
 				} else if (CD2 >= 0) {
-					for (int i = 1; i <= 15; i++) {
+					for (int i = 1; i <= RPSConst.enemyNum; i++) {
 						if (GameStatus.enemyExist [i - 1] == true) {
 							enemyList [i - 1].GetComponent<SpriteRenderer> ().color = new Color (1 - CD2, 1 - CD2, 1 - CD2);
 						}
@@ -170,7 +170,7 @@ public class EnemyManager : MonoBehaviour
 							enemyList [GameStatus.currentFightStageId - 1].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, (1 - CD2) * 2 * 0.8f + 0.2f);
 						}
 					} else if (CD2 < 0) {
-						for (int i = 1; i <= 15; i++) {
+						for (int i = 1; i <= RPSConst.enemyNum; i++) {
 							if (GameStatus.enemyExist [i - 1] == true && i != GameStatus.currentFightStageId) {
 								enemyList [i - 1].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 							}

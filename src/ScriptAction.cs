@@ -67,10 +67,10 @@ public class ScriptAction
 			// Sets the function flag of every cell in the 10×10 grids of scenes 1 to 4, the same
 			// loop resetGame runs.
 			a = 1;
-			while (a <= 10)
+			while (a <= RPSConst.maxRows)
 			{
 				b = 1;
-				while (b <= 10)
+				while (b <= RPSConst.maxCols)
 				{
 					MapBank.myMap.sceneList[1].cellFunctionExist[a - 1, b - 1] = true;
 					MapBank.myMap.sceneList[2].cellFunctionExist[a - 1, b - 1] = true;
@@ -334,15 +334,15 @@ public class ScriptAction
 	public static void resetGame()
 	{
 		GameStatus.isHidingEnemyResetting = true;
-		for (int a = 1; a <= 15; a++)
+		for (int a = 1; a <= RPSConst.enemyNum; a++)
 		{
 			GameStatus.enemyExist[a - 1] = true;
 		}
 		GameStatus.playerHP = 3;
 		GameStatus.playerMP = 18;
-		for (int i = 1; i <= 10; i++)
+		for (int i = 1; i <= RPSConst.maxRows; i++)
 		{
-			for (int j = 1; j <= 10; j++)
+			for (int j = 1; j <= RPSConst.maxCols; j++)
 			{
 				MapBank.myMap.sceneList[1].cellFunctionExist[i - 1, j - 1] = true;
 				MapBank.myMap.sceneList[2].cellFunctionExist[i - 1, j - 1] = true;
@@ -399,7 +399,7 @@ public class ScriptAction
 		int enemyExistBits = 0;
 		// Packs enemy presence into bits, with enemy a in bit a-1: if enemies 1 and 3 are present,
 		// enemyExistBits is 1 | 4 = 5.
-		for (int a = 1; a <= 15; a++)
+		for (int a = 1; a <= RPSConst.enemyNum; a++)
 		{
 			if (GameStatus.enemyExist[a - 1])
 			{
@@ -485,7 +485,7 @@ public class ScriptAction
 		// Reverses saveGame's bit packing: a stored 5 marks enemies 1 and 3 present and all others
 		// absent.
 		int enemyExistBits = PlayerPrefs.GetInt("_enemyExist");
-		for (int a = 1; a <= 15; a++)
+		for (int a = 1; a <= RPSConst.enemyNum; a++)
 		{
 			if ((enemyExistBits & (1 << a - 1)) == 0)
 			{

@@ -907,8 +907,8 @@ public class Turnandmove : MonoBehaviour
                                 // part on the 1080-high reference. On a 960x540 screen a drag 200
                                 // right and 20 up gives 400 against 40, so a left turn is queued;
                                 // a 100 pixel drag counts as a tap.
-                                stdDeltaPosition.x = deltaPosition.x / Screen.width * 1920;
-                                stdDeltaPosition.y = deltaPosition.y / Screen.height * 1080;
+                                stdDeltaPosition.x = deltaPosition.x / Screen.width * RPSConst.scrStdWidth;
+                                stdDeltaPosition.y = deltaPosition.y / Screen.height * RPSConst.scrStdHeight;
 
                                 //left/right for turn; up for foward.
                                 if (Mathf.Sqrt(deltaPosition.x * deltaPosition.x + deltaPosition.y * deltaPosition.y) > 110)
@@ -965,8 +965,8 @@ public class Turnandmove : MonoBehaviour
                             deltaPosition.x = endPosition.x - startPosition.x;
                             deltaPosition.y = endPosition.y - startPosition.y;
 
-                            stdDeltaPosition.x = deltaPosition.x / Screen.width * 1920;
-                            stdDeltaPosition.y = deltaPosition.y / Screen.height * 1080;
+                            stdDeltaPosition.x = deltaPosition.x / Screen.width * RPSConst.scrStdWidth;
+                            stdDeltaPosition.y = deltaPosition.y / Screen.height * RPSConst.scrStdHeight;
 
                             //left/right for turn; up for foward.
                             if (Mathf.Sqrt(deltaPosition.x * deltaPosition.x + deltaPosition.y * deltaPosition.y) > 110)
