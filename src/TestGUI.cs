@@ -48,8 +48,6 @@ public class TestGUI : MonoBehaviour
             {
                 GUI.Label(new Rect(1f, 1f, 100f, 20f), "PC移植版 2.5.0", fontstyle2);
             }
-
-            _ = GameStatus.currentSceneState;
         }
     }
 }
