@@ -13,7 +13,7 @@ public class BarMP : MonoBehaviour
 	private float stdWidth = 0.426f;
 	private bool isTransing = false;
 	private float CD = 0;
-	private int deltaHP = 0;
+	private int deltaMP = 0;
 	
 	/* Use this for initialization */
 	void  Start ()
@@ -31,7 +31,7 @@ public class BarMP : MonoBehaviour
 			if (isTransing) {
 				CD -= Time.deltaTime;
 				if (CD > 0) {
-					gameObject.transform.localScale = new Vector3 ((GameStatus.playerMP - deltaHP * CD * 6 / Mathf.Abs (deltaHP)) * stdWidth / GameStatus.playerMPMAX, 0.3f, 1);
+					gameObject.transform.localScale = new Vector3 ((GameStatus.playerMP - deltaMP * CD * 6 / Mathf.Abs (deltaMP)) * stdWidth / GameStatus.playerMPMAX, 0.3f, 1);
 				} else {
 					gameObject.transform.localScale = new Vector3 (GameStatus.playerMP * stdWidth / GameStatus.playerMPMAX, 0.3f, 1);
 					CD = 0;
@@ -39,11 +39,11 @@ public class BarMP : MonoBehaviour
 				}
 			} else {
 				if (GameStatus.mpBarChangeStart) {
-					deltaHP = GameStatus.playerMP - GameStatus.previousMP;
-					// Example: previousMP 10, playerMP 4 gives deltaHP -6 and CD 1, so the drawn
+					deltaMP = GameStatus.playerMP - GameStatus.previousMP;
+					// Example: previousMP 10, playerMP 4 gives deltaMP -6 and CD 1, so the drawn
 					// value runs from 10 down to 4 over one second. A delta of 0 gives CD 0, which
 					// ends next frame before any division.
-					CD = Mathf.Abs (deltaHP) / 6f;
+					CD = Mathf.Abs (deltaMP) / 6f;
 					isTransing = true;
 					GameStatus.mpBarChangeStart = false;
 				} else {

@@ -41,13 +41,13 @@ public class MindScene
     /// <summary>
     /// Same defaults, except that every slot takes the given sprite id.
     /// </summary>
-    public MindScene(int acatcha)
+    public MindScene(int spriteId)
     {
         elementBasicNum = 1;
         elementRandomNum = 0;
         for (int i = 1; i <= 10; ++i)
         {
-            elementSpriteId[i - 1] = acatcha;
+            elementSpriteId[i - 1] = spriteId;
             positionXRange[i - 1] = new Vector2(0, 0);
             positionYRange[i - 1] = new Vector2(0, 0);
             positionZ[i - 1] = 0.0f;
