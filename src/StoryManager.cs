@@ -22,7 +22,7 @@ public class StoryManager : MonoBehaviour
     /// Story pictures are indexed by picture id minus one, so ids run from 1 to 70. The loops in
     /// Start and checkResetGame assume every slot holds an object with a SpriteRenderer.
     /// </summary>
-    public GameObject[] storyPicList = new GameObject[70];
+    public GameObject[] storyPicList = new GameObject[totalGO];
 
     public const int totalGO = 70;
 
@@ -49,7 +49,7 @@ public class StoryManager : MonoBehaviour
 
     private void Start()
     {
-        for (int i = 1; i <= 70; i++)
+        for (int i = 1; i <= totalGO; i++)
         {
             storyPicList[i - 1].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
@@ -336,7 +336,7 @@ public class StoryManager : MonoBehaviour
     {
         if (GameStatus.storyPicResetStart)
         {
-            for (int i = 1; i <= 70; i++)
+            for (int i = 1; i <= totalGO; i++)
             {
                 storyPicList[i - 1].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
             }
