@@ -8,8 +8,8 @@ public class SignalManager : MonoBehaviour
 {
 	private void Start()
 	{
-		base.transform.position = new Vector3(19.2f, -40f, 57.6f);
-		base.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+		transform.position = new Vector3(19.2f, -40f, 57.6f);
+		transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 		GetComponent<AudioSource>().Stop();
 	}
 
@@ -17,8 +17,8 @@ public class SignalManager : MonoBehaviour
 	{
 		if (GameStatus.signalFallStart)
 		{
-			base.transform.position = new Vector3(19.2f, -45f, 57.6f);
-			base.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+			transform.position = new Vector3(19.2f, -45f, 57.6f);
+			transform.rotation = Quaternion.Euler(90f, 0f, 0f);
 			GameStatus.signalFallStart = false;
 			// loadGame sets signalHasFallen before signalFallStart, so a prop restored from a save
 			// drops silently.
@@ -30,8 +30,8 @@ public class SignalManager : MonoBehaviour
 		}
 		if (GameStatus.signalResetStart)
 		{
-			base.transform.position = new Vector3(19.2f, -40f, 57.6f);
-			base.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			transform.position = new Vector3(19.2f, -40f, 57.6f);
+			transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 			GameStatus.signalResetStart = false;
 		}
 	}

@@ -47,11 +47,11 @@ public class SuperTransing : MonoBehaviour
             CD -= Time.deltaTime;
             if (CD >= 1f)
             {
-                base.gameObject.GetComponent<SpriteRenderer>().color = new Color(CD - 1f, CD - 1f, CD - 1f);
+                gameObject.GetComponent<SpriteRenderer>().color = new Color(CD - 1f, CD - 1f, CD - 1f);
             }
             else if (CD >= 0f)
             {
-                base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f - CD, 1f - CD, 1f - CD);
+                gameObject.GetComponent<SpriteRenderer>().color = new Color(1f - CD, 1f - CD, 1f - CD);
             }
             else
             {
@@ -66,14 +66,14 @@ public class SuperTransing : MonoBehaviour
             // climbs back from 0.1 to 1.
             if (CD >= 3.5f)
             {
-                base.gameObject.GetComponent<SpriteRenderer>().color =
+                gameObject.GetComponent<SpriteRenderer>().color =
                     new Color(1f, 1f, 1f, 1f - (4f - CD) * 2f * 0.9f);
             }
             else if (!(CD >= 0.5f))
             {
                 if (CD > 0f)
                 {
-                    base.gameObject.GetComponent<SpriteRenderer>().color =
+                    gameObject.GetComponent<SpriteRenderer>().color =
                         new Color(1f, 1f, 1f, (0.5f - CD) * 2f * 0.9f + 0.1f);
                 }
                 else

@@ -14,11 +14,11 @@ public class TitleAuthorReturnShowing : MonoBehaviour
     {
         if (GameStatus.sceneState.authorinfo == GameStatus.currentSceneState)
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         }
         else
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
     }
 }

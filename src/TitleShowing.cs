@@ -14,11 +14,11 @@ public class TitleShowing : MonoBehaviour
     {
         if (GameStatus.sceneState.title == GameStatus.currentSceneState)
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         }
         else
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
     }
 }

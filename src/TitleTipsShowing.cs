@@ -14,11 +14,11 @@ public class TitleTipsShowing : MonoBehaviour
     {
         if (GameStatus.sceneState.title == GameStatus.currentSceneState && GameStatus.isInWindows)
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         }
         else
         {
-            base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+            gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
     }
 }

@@ -79,11 +79,11 @@ public class Transing : MonoBehaviour
                     // second second brightens back; colours set without alpha stay opaque.
                     if (CD >= 1f)
                     {
-                        base.gameObject.GetComponent<SpriteRenderer>().color = new Color(CD - 1f, CD - 1f, CD - 1f);
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color(CD - 1f, CD - 1f, CD - 1f);
                     }
                     else if (CD >= 0f)
                     {
-                        base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f - CD, 1f - CD, 1f - CD);
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color(1f - CD, 1f - CD, 1f - CD);
                     }
                     else
                     {
@@ -95,7 +95,7 @@ public class Transing : MonoBehaviour
                 {
                     if (CD >= t + 2.6f)
                     {
-                        base.gameObject.GetComponent<SpriteRenderer>().color = new Color((CD - t - 2.6f) * 2.5f,
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color((CD - t - 2.6f) * 2.5f,
                             (CD - t - 2.6f) * 2.5f, (CD - t - 2.6f) * 2.5f);
                         break;
                     }
@@ -103,13 +103,13 @@ public class Transing : MonoBehaviour
                     // The middle phase sets alpha 0, hiding the sprite while the stage waits.
                     if (CD >= 2f / 5f)
                     {
-                        base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
                         break;
                     }
 
                     if (CD >= 0f)
                     {
-                        base.gameObject.GetComponent<SpriteRenderer>().color = new Color((2f / 5f - CD) * 2.5f,
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color((2f / 5f - CD) * 2.5f,
                             (2f / 5f - CD) * 2.5f, (2f / 5f - CD) * 2.5f);
                     }
                     else
