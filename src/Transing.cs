@@ -101,7 +101,7 @@ public class Transing : MonoBehaviour
                     }
 
                     // The middle phase sets alpha 0, hiding the sprite while the stage waits.
-                    if (CD >= 2f / 5f)
+                    if (CD >= 0.4f)
                     {
                         gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
                         break;
@@ -109,8 +109,8 @@ public class Transing : MonoBehaviour
 
                     if (CD >= 0f)
                     {
-                        gameObject.GetComponent<SpriteRenderer>().color = new Color((2f / 5f - CD) * 2.5f,
-                            (2f / 5f - CD) * 2.5f, (2f / 5f - CD) * 2.5f);
+                        gameObject.GetComponent<SpriteRenderer>().color = new Color((0.4f - CD) * 2.5f,
+                            (0.4f - CD) * 2.5f, (0.4f - CD) * 2.5f);
                     }
                     else
                     {
