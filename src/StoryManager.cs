@@ -151,7 +151,7 @@ public class StoryManager : MonoBehaviour
                 CD -= Time.deltaTime;
                 // With a 3 s countdown nothing is drawn until it drops to 2, which gives the
                 // opening one second of delay.
-                if (!(CD <= 2f))
+                if (CD > 2f)
                 {
                     break;
                 }

@@ -69,7 +69,7 @@ public class SuperTransing : MonoBehaviour
                 gameObject.GetComponent<SpriteRenderer>().color =
                     new Color(1f, 1f, 1f, 1f - (4f - CD) * 2f * 0.9f);
             }
-            else if (!(CD >= 0.5f))
+            else if (CD < 0.5f)
             {
                 if (CD > 0f)
                 {
